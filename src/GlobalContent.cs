@@ -9,7 +9,6 @@ using FlatRedBall.Gui;
 using FlatRedBall.Audio;
 using FlatRedBall.Content.AnimationChain;
 using FlatRedBall.Screens;
-using LD23.TileEntities;
 using Microsoft.Xna.Framework.Graphics;
 using Color = Microsoft.Xna.Framework.Color;
 

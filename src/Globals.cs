@@ -48,11 +48,11 @@ namespace LD23
             }
             return false;
         }
-        public void addPlanetoid(LD23.Entities.planetoid planet)
+        public void addPlanetoid(LD23.Entities.planetoids.planetoid planet)
         {
             planetoids.Add(planet);
         }
         public LD23.Entities.exit TheExit = null;
-        public List<LD23.Entities.planetoid> planetoids = new List<LD23.Entities.planetoid>();
+        public List<LD23.Entities.planetoids.planetoid> planetoids = new List<LD23.Entities.planetoids.planetoid>();
     }
 }

@@ -1,0 +1,60 @@
+using FlatRedBall;
+using FlatRedBall.Screens;
+
+namespace LD23.Screens
+{
+	public partial class Menu : Screen
+	{
+		public Menu()
+			: base("Menu")
+		{
+		}
+
+		public override void Initialize(bool addToManagers)
+		{
+			LoadStaticContent(ContentManagerName);
+			#region Make the game move to the next screen when Activity is done
+
+			this.NextScreen = typeof(LD23.Screens.Gamescreen).FullName;
+
+			#endregion
+			PostInitialize();
+			if (addToManagers) AddToManagers();
+		}
+
+		public override void AddToManagers()
+		{
+			AddToManagersBottomUp();
+			CustomInitialize();
+		}
+
+		public override void Activity(bool firstTimeCalled)
+		{
+			base.Activity(firstTimeCalled);
+			if (!IsActivityFinished)
+			{
+				CustomActivity(firstTimeCalled);
+			}
+		}
+
+		public override void Destroy()
+		{
+			base.Destroy();
+
+			CustomDestroy();
+		}
+
+		public virtual void PostInitialize()
+		{
+		}
+
+		public virtual void AddToManagersBottomUp()
+		{
+		}
+
+		public static void LoadStaticContent(string contentManagerName)
+		{
+			CustomLoadStaticContent(contentManagerName);
+		}
+	}
+}
