@@ -12,19 +12,16 @@ namespace LD23.Screens
 
 		public override void Initialize(bool addToManagers)
 		{
-			LoadStaticContent(ContentManagerName);
 			#region Make the game move to the next screen when Activity is done
 
 			this.NextScreen = typeof(LD23.Screens.Gamescreen).FullName;
 
 			#endregion
-			PostInitialize();
 			if (addToManagers) AddToManagers();
 		}
 
 		public override void AddToManagers()
 		{
-			AddToManagersBottomUp();
 			CustomInitialize();
 		}
 
@@ -42,19 +39,6 @@ namespace LD23.Screens
 			base.Destroy();
 
 			CustomDestroy();
-		}
-
-		public virtual void PostInitialize()
-		{
-		}
-
-		public virtual void AddToManagersBottomUp()
-		{
-		}
-
-		public static void LoadStaticContent(string contentManagerName)
-		{
-			CustomLoadStaticContent(contentManagerName);
 		}
 	}
 }

@@ -10,12 +10,11 @@ namespace LD23.Screens
 	public partial class Menu
 	{
 		private FlatRedBall.Graphics.Text textImg;
-		private FlatRedBall.Camera cam;
 
 		void CustomInitialize()
 		{
 			// Gamescreen leaves the camera attached to its player.
-			cam = FlatRedBall.SpriteManager.Camera;
+			FlatRedBall.Camera cam = FlatRedBall.SpriteManager.Camera;
 			cam.Detach();
 			cam.X = 0;
 			cam.Y = 0;
@@ -44,10 +43,6 @@ namespace LD23.Screens
 		void CustomDestroy()
 		{
 			FlatRedBall.Graphics.TextManager.RemoveText(textImg);
-		}
-
-		static void CustomLoadStaticContent(string contentManagerName)
-		{
 		}
 	}
 }
