@@ -158,11 +158,17 @@ namespace FlatRedBall
         }
 
         /// <summary>
-        /// Black background, then the visible sprites far to near, the visible shapes' outlines
-        /// and the texts, all seen through the camera in perspective.
+        /// Attached objects are first brought up to date with what the screens moved since the
+        /// frame step. Then a black background, the visible sprites far to near, the visible
+        /// shapes' outlines and the texts, all seen through the camera in perspective.
         /// </summary>
         public static void Draw()
         {
+            foreach (PositionedObject positionedObject in SpriteManager.Managed)
+            {
+                positionedObject.UpdateDependencies();
+            }
+            SpriteManager.Camera.UpdateDependencies();
             mGraphicsDevice.Clear(Color.Black);
             mSpriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, SamplerState.LinearClamp);
             float scale;
@@ -245,7 +251,7 @@ namespace FlatRedBall
         }
 
         /// <summary>
-        /// Letters Scale world units tall, each line placed by the alignment, the block centred on Y.
+        /// A font Scale world units in size, each line placed by the alignment, the block centred on Y.
         /// </summary>
         static void DrawText(Text text)
         {

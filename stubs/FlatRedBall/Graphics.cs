@@ -34,7 +34,7 @@ namespace FlatRedBall.Graphics
     }
 
     /// <summary>
-    /// Words drawn at its place, its letters Scale world units tall.
+    /// Words drawn at its place, in a font Scale world units in size.
     /// </summary>
     public class Text : PositionedObject
     {

@@ -1,5 +1,6 @@
 using System.Linq;
 using FlatRedBall.Graphics;
+using FlatRedBall.Input;
 using FlatRedBall.Screens;
 using LD23.Entities.planetoids.astro;
 using LD23.Screens;
@@ -22,6 +23,14 @@ namespace LD23.Tests
             Text text = Field<Text>(menu, "textImg");
             Assert.Contains("press space", text.DisplayText.ToLowerInvariant());
             Assert.Contains(text, TextManager.Texts);
+
+            // The first frame drawn in the game already looks from the player's place.
+            game.IsFixedTimeStep = false;
+            InputManager.Keyboard.ReadState = () => new KeyboardState(Keys.Space);
+            game.RunOneFrame();
+            Assert.IsType<Gamescreen>(ScreenManager.CurrentScreen);
+            Assert.Equal(Player.Y, FlatRedBall.SpriteManager.Camera.Y);
+            Assert.Equal(Player.Z + 80, FlatRedBall.SpriteManager.Camera.Z);
         }
 
         [Fact]

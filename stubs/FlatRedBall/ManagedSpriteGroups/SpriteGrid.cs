@@ -4,8 +4,8 @@ using System.Collections.Generic;
 namespace FlatRedBall.ManagedSpriteGroups
 {
     /// <summary>
-    /// Covers its bounds with copies of the blueprint, GridSpacing apart, lined up on the
-    /// blueprint's place.
+    /// Puts a copy of the blueprint at each grid point within its bounds, GridSpacing apart,
+    /// lined up on the blueprint's place.
     /// </summary>
     public class SpriteGrid
     {
