@@ -110,9 +110,9 @@ namespace LD23.Entities
 		{
 			// Nothing is attached between zeroing and restoring here. Overrides call this base
 			// first and then attach their parts under their own zeroed transform.
-			float oldPositionX = this.RotationX;
-			float oldPositionY = this.RotationY;
-			float oldPositionZ = this.RotationZ;
+			float oldRotationX = this.RotationX;
+			float oldRotationY = this.RotationY;
+			float oldRotationZ = this.RotationZ;
 			float oldPositionAbsoluteX = this.X;
 			float oldPositionAbsoluteY = this.Y;
 			float oldPositionAbsoluteZ = this.Z;
@@ -126,9 +126,9 @@ namespace LD23.Entities
 			this.X = oldPositionAbsoluteX;
 			this.Y = oldPositionAbsoluteY;
 			this.Z = oldPositionAbsoluteZ;
-			this.RotationX = oldPositionX;
-			this.RotationY = oldPositionY;
-			this.RotationZ = oldPositionZ;
+			this.RotationX = oldRotationX;
+			this.RotationY = oldRotationY;
+			this.RotationZ = oldRotationZ;
 		}
 
 		public virtual void ConvertToManuallyUpdated()

@@ -139,12 +139,11 @@ namespace LD23.Entities.planetoids
 			base.AddToManagersBottomUp(layerToAddTo);
             
             
-			// The oldPosition locals hold rotation and the oldPositionAbsolute locals hold
-			// position. Zeroing the transform makes attaching with true record each shape's and
-			// the sprite's current placement as its offset. The transform is restored at the end.
-			float oldPositionX = this.RotationX;
-			float oldPositionY = this.RotationY;
-			float oldPositionZ = this.RotationZ;
+			// Zeroing the transform makes attaching with true record each shape's and the
+			// sprite's current placement as its offset. The transform is restored at the end.
+			float oldRotationX = this.RotationX;
+			float oldRotationY = this.RotationY;
+			float oldRotationZ = this.RotationZ;
 			float oldPositionAbsoluteX = this.X;
 			float oldPositionAbsoluteY = this.Y;
 			float oldPositionAbsoluteZ = this.Z;
@@ -176,9 +175,9 @@ namespace LD23.Entities.planetoids
 			this.X = oldPositionAbsoluteX;
 			this.Y = oldPositionAbsoluteY;
 			this.Z = oldPositionAbsoluteZ;
-			this.RotationX = oldPositionX;
-			this.RotationY = oldPositionY;
-			this.RotationZ = oldPositionZ;
+			this.RotationX = oldRotationX;
+			this.RotationY = oldRotationY;
+			this.RotationZ = oldRotationZ;
 		}
 
 		public override void ConvertToManuallyUpdated()

@@ -166,12 +166,11 @@ namespace LD23.Entities.planetoids
 			base.AddToManagersBottomUp(layerToAddTo);
             
             
-			// The oldPosition locals hold rotation and the oldPositionAbsolute locals hold
-			// position. The transform is zeroed so that attaching with true stores each part's
-			// current placement as its offset, and it is restored afterwards.
-			float oldPositionX = this.RotationX;
-			float oldPositionY = this.RotationY;
-			float oldPositionZ = this.RotationZ;
+			// The transform is zeroed so that attaching with true stores each part's current
+			// placement as its offset, and it is restored afterwards.
+			float oldRotationX = this.RotationX;
+			float oldRotationY = this.RotationY;
+			float oldRotationZ = this.RotationZ;
 			float oldPositionAbsoluteX = this.X;
 			float oldPositionAbsoluteY = this.Y;
 			float oldPositionAbsoluteZ = this.Z;
@@ -204,9 +203,9 @@ namespace LD23.Entities.planetoids
 			this.X = oldPositionAbsoluteX;
 			this.Y = oldPositionAbsoluteY;
 			this.Z = oldPositionAbsoluteZ;
-			this.RotationX = oldPositionX;
-			this.RotationY = oldPositionY;
-			this.RotationZ = oldPositionZ;
+			this.RotationX = oldRotationX;
+			this.RotationY = oldRotationY;
+			this.RotationZ = oldRotationZ;
 		}
 
 		public override void ConvertToManuallyUpdated()
