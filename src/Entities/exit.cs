@@ -124,9 +124,9 @@ namespace LD23.Entities
         /// </summary>
         public virtual void AddToManagersBottomUp(FlatRedBall.Graphics.Layer layerToAddTo)
         {
-			double oldRotationX = RotationX;
-			double oldRotationY = RotationY;
-			double oldRotationZ = RotationZ;
+			float oldRotationX = RotationX;
+			float oldRotationY = RotationY;
+			float oldRotationZ = RotationZ;
 			
 			float oldX = X;
 			float oldY = Y;
@@ -154,9 +154,9 @@ namespace LD23.Entities
 			Y = oldY;
 			Z = oldZ;
 			
-			RotationX = (float)oldRotationX;
-			RotationY = (float)oldRotationY;
-			RotationZ = (float)oldRotationZ;
+			RotationX = oldRotationX;
+			RotationY = oldRotationY;
+			RotationZ = oldRotationZ;
 		}
 		/// <summary>
 		/// Positions are forced current before manual updating begins.

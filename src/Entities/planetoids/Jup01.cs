@@ -110,9 +110,9 @@ namespace LD23.Entities.planetoids
         {
             base.AddToManagersBottomUp(layerToAddTo);
 			
-			double oldRotationX = RotationX;
-			double oldRotationY = RotationY;
-			double oldRotationZ = RotationZ;
+			float oldRotationX = RotationX;
+			float oldRotationY = RotationY;
+			float oldRotationZ = RotationZ;
 			
 			float oldX = X;
 			float oldY = Y;
@@ -143,9 +143,9 @@ namespace LD23.Entities.planetoids
 			Y = oldY;
 			Z = oldZ;
 			
-			RotationX = (float)oldRotationX;
-			RotationY = (float)oldRotationY;
-			RotationZ = (float)oldRotationZ;
+			RotationX = oldRotationX;
+			RotationY = oldRotationY;
+			RotationZ = oldRotationZ;
 		}
 		/// <summary>
 		/// Dependencies are updated before conversion so that world positions are current.

@@ -111,11 +111,9 @@ namespace LD23.Entities.planetoids.astro
         {
             base.AddToManagersBottomUp(layerToAddTo);
 			
-			// These are held as doubles and cast back, which loses nothing since they started as
-			// floats.
-			double oldRotationX = RotationX;
-			double oldRotationY = RotationY;
-			double oldRotationZ = RotationZ;
+			float oldRotationX = RotationX;
+			float oldRotationY = RotationY;
+			float oldRotationZ = RotationZ;
 			
 			float oldX = X;
 			float oldY = Y;
@@ -146,9 +144,9 @@ namespace LD23.Entities.planetoids.astro
 			Y = oldY;
 			Z = oldZ;
 			
-			RotationX = (float)oldRotationX;
-			RotationY = (float)oldRotationY;
-			RotationZ = (float)oldRotationZ;
+			RotationX = oldRotationX;
+			RotationY = oldRotationY;
+			RotationZ = oldRotationZ;
 		}
 		/// <summary>
 		/// Dependencies are forced first so world positions are current before the managers stop
