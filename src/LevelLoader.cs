@@ -53,7 +53,7 @@ namespace LD23
             lvl.addPlanetoid(astro);
 
             Jup01 jup01 = new Jup01("Global");
-            jup01.MyInitalize(0f,250f);
+            jup01.MyInitialize(0f,250f);
             lvl.addPlanetoid(jup01);
             
             // top border
@@ -63,7 +63,7 @@ namespace LD23
 
             // The exit is not passed to addPlanetoid; it is only stored on the level.
             exit exit = new exit("Global");
-            exit.MyInitailze(0f, 310f);
+            exit.MyInitialize(0f, 310f);
             lvl.TheExit = exit;
         }
 
@@ -175,7 +175,7 @@ namespace LD23
             lvl.addPlanetoid(plat);
 
             exit exit = new exit("Global");
-            exit.MyInitailze(0f, 310f);
+            exit.MyInitialize(0f, 310f);
             lvl.TheExit = exit;
         }
 
@@ -218,7 +218,7 @@ namespace LD23
             lvl.addPlanetoid(plat);
 
             exit exit = new exit("Global");
-            exit.MyInitailze(0f, 270f);
+            exit.MyInitialize(0f, 270f);
             lvl.TheExit = exit;
         }
     }

@@ -287,7 +287,7 @@ namespace LD23.Entities
         private static FlatRedBall.Scene SceneFile;
         private FlatRedBall.Sprite sprite;
 
-        public void MyInitailze(float x, float y)
+        public void MyInitialize(float x, float y)
         {
             X = x;
             Y = y;

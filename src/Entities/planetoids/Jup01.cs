@@ -296,7 +296,7 @@ namespace LD23.Entities.planetoids
         /// Sets the world position. The spin is 0.3 radians per second, about 21 seconds per full
         /// turn.
         /// </summary>
-        public void MyInitalize(float x, float y)
+        public void MyInitialize(float x, float y)
         {
             X = x;
             Y = y;
