@@ -19,7 +19,7 @@ namespace LD23.Entities
 		/// </summary>
 		const float WalkSpeed = 16;
 		const float JumpSpeed = 36;
-		const float Gravity = -20;
+		public const float Gravity = -20;
 
 		public bool grounded = false;
 		public bool doubleJump = false;

@@ -217,11 +217,11 @@ namespace LD23.Screens
 
             if (ThePlayer.grounded)
             {
-                // Walking off the last planetoid's top turns gravity back on at -20.
+                // Walking off the last planetoid's top turns gravity back on.
                 if (!ThePlayer.body.CollideAgainst(ThePlayer.lastPlanetoid.overRec))
                 {
                     ThePlayer.grounded = false;
-                    ThePlayer.YAcceleration = -20;
+                    ThePlayer.YAcceleration = player.Gravity;
                 }
             }
         }
